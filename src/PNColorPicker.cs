@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -166,6 +167,7 @@ namespace PNControls
 
         Button cmdChooser;
     }
+    public delegate void ColorChangedEventHandler(object sender, ColorChangedEventArgs e);
     public class ColorChangedEventArgs : EventArgs
     {
         public ColorChangedEventArgs(Color color)

@@ -8,6 +8,23 @@ using PNStaticDrawing;
 
 namespace PNControls
 {
+    public delegate void PNButtonClickEventHandler(object sender, PNButtonClickEventArgs e);
+
+    public class PNButtonClickEventArgs : EventArgs
+    {
+        private readonly PNToolStripButtonType m_ButtonType;
+
+        public PNButtonClickEventArgs(PNToolStripButtonType buttonType)
+        {
+            m_ButtonType = buttonType;
+        }
+
+        public PNToolStripButtonType ButtonType
+        {
+            get { return m_ButtonType; }
+        }
+    }
+
     public partial class PNMarksContainer : UserControl
     {
         #region Fields
