@@ -92,6 +92,16 @@ namespace PNControls
                 Close();
         }
 
+        /// <summary>
+        /// Takes activation where the window system did not give it on Show, so that losing it
+        /// can close the popup.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Activate();
+        }
+
         protected override void OnDeactivate(EventArgs e)
         {
             base.OnDeactivate(e);

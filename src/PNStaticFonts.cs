@@ -62,7 +62,8 @@ namespace PNStaticFonts
         private const int FW_BOLD = 700;
 
         /// <summary>
-        /// Adds one LOGFONT for each installed font family.
+        /// Adds one LOGFONT for each installed font family. A family that the collection reports
+        /// more than once (libgdiplus gives one for each fontconfig pattern) is added once.
         /// </summary>
         public static void GetFontsList(List<LOGFONT> list)
         {
@@ -70,6 +71,8 @@ namespace PNStaticFonts
             {
                 foreach (FontFamily family in collection.Families)
                 {
+                    if (list.Exists(f => f.lfFaceName == family.Name))
+                        continue;
                     LOGFONT lf = new LOGFONT();
                     lf.lfHeight = LIST_FONT_HEIGHT;
                     lf.lfWeight = FW_NORMAL;

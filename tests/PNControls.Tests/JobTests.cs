@@ -45,7 +45,7 @@ namespace PNControls.Tests
                 combo.LoadFonts();
                 string[] families;
                 using (InstalledFontCollection fonts = new InstalledFontCollection())
-                    families = fonts.Families.Select(f => f.Name).OrderBy(n => n).ToArray();
+                    families = fonts.Families.Select(f => f.Name).Distinct().OrderBy(n => n).ToArray();
                 Assert.Equal(families, combo.Items.Cast<LOGFONT>().Select(f => f.lfFaceName).ToArray());
 
                 combo.SelectedIndex = combo.Items.Count - 1;
