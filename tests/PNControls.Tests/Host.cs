@@ -37,6 +37,23 @@ namespace PNControls.Tests
         }
 
         /// <summary>
+        /// A 108x12 skin of nine 12 px marks on Fuchsia: mark i is an 8 px square of
+        /// (0, 20 * i, 0) at 2,2 in its slice.
+        /// </summary>
+        public static Bitmap MarksStrip()
+        {
+            Bitmap strip = new Bitmap(108, 12);
+            using (Graphics g = Graphics.FromImage(strip))
+            {
+                g.Clear(Color.Fuchsia);
+                for (int i = 0; i < 9; i++)
+                    using (SolidBrush b = new SolidBrush(Color.FromArgb(0, 20 * i, 0)))
+                        g.FillRectangle(b, i * 12 + 2, 2, 8, 8);
+            }
+            return strip;
+        }
+
+        /// <summary>
         /// Raises a control's Click as a mouse click on it does.
         /// </summary>
         public static void Click(Control control)

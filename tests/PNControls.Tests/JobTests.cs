@@ -103,16 +103,9 @@ namespace PNControls.Tests
         public void MarksContainerShowsMarksInOrderAndRaisesClicks()
         {
             PNMarksContainer marks = new PNMarksContainer();
-            using (Bitmap strip = new Bitmap(108, 12))
+            using (Bitmap strip = Host.MarksStrip())
             using (Form form = Host.Show(marks))
             {
-                using (Graphics g = Graphics.FromImage(strip))
-                {
-                    g.Clear(Color.Fuchsia);
-                    for (int i = 0; i < 9; i++)
-                        using (SolidBrush b = new SolidBrush(Color.FromArgb(0, 20 * i, 0)))
-                            g.FillRectangle(b, i * 12 + 2, 2, 8, 8);
-                }
                 marks.SetSkinnableImage(strip, Color.Fuchsia, 9);
                 marks.SetButtonVisibility(PNToolStripButtonType.Mail, true);
                 marks.SetButtonVisibility(PNToolStripButtonType.Schedule, true);

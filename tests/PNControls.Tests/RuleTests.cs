@@ -138,15 +138,9 @@ namespace PNControls.Tests
         public void MarksContainerHidesCutsAndSkipsVerticalSlices()
         {
             PNMarksContainer marks = new PNMarksContainer();
-            using (Bitmap strip = new Bitmap(108, 12))
+            using (Bitmap strip = Host.MarksStrip())
             using (Form form = Host.Show(marks))
             {
-                using (Graphics g = Graphics.FromImage(strip))
-                {
-                    g.Clear(Color.Fuchsia);
-                    for (int i = 0; i < 9; i++)
-                        g.FillRectangle(Brushes.Navy, i * 12 + 2, 2, 8, 8);
-                }
                 PNToolStripButton pin = Host.Child<PNToolStripButton>(marks, b => b.ButtonType == PNToolStripButtonType.Pin);
                 marks.SetSkinnableImage(strip, Color.Fuchsia, 9, true);
                 Assert.Null(pin.Image);
