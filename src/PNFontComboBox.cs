@@ -459,7 +459,9 @@ namespace PNControls
             // drawEditPart uses rcButton.X as the right limit of the text.
             Rectangle rcButton = new Rectangle(Width - Height + 1, 1, Height - 2, Height - 2);
 
-            // Define the bitmap to draw
+            // Define the bitmap to draw; a zero width or height leaves nothing to draw, and would
+            // make the Bitmap constructor throw
+            if (Width == 0 || Height == 0) return;
             using (Bitmap bmp = new Bitmap(Width, Height))
             {
                 using (Graphics g = Graphics.FromImage(bmp))

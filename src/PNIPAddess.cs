@@ -199,9 +199,9 @@ namespace PNControls
         /// <param name="e">KeyPressEventArgs.</param>
         private void fld_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Backspace is let through so digits can be deleted. All other non-numeric keystrokes
-            // are swallowed.
-            if (!char.IsNumber(e.KeyChar) && e.KeyChar != '\b')
+            // Backspace is let through so digits can be deleted. All other keystrokes, numerals of
+            // other scripts among them, are swallowed.
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b')
                 e.Handled = true;
         }
         /// <summary>
@@ -214,6 +214,15 @@ namespace PNControls
             TextBox t = sender as TextBox;
             if (t != null && t.Text.Trim().Length > 0)
             {
+                // Pasted text can hold characters other than 0 to 9. Only those digits are kept;
+                // setting Text re-enters this handler with them, and that call does the rest.
+                string digits = new string(t.Text.Where(c => c >= '0' && c <= '9').ToArray());
+                if (digits != t.Text.Trim())
+                {
+                    t.Text = digits;
+                    t.SelectionStart = t.Text.Length;
+                    return;
+                }
                 // Setting Text here re-enters this handler with "255". That nested call raises
                 // FieldChanged and autotabs, and this call then does both again for the same
                 // value.

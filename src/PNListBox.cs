@@ -98,7 +98,8 @@ namespace PNControls
             {
                 if (m_HotItem != x)
                 {
-                    if (m_HotItem != -1 && !this.SelectedIndices.Contains(m_HotItem))
+                    // Rows removed since the last move can leave the old hot index past the end.
+                    if (m_HotItem != -1 && m_HotItem < this.Items.Count && !this.SelectedIndices.Contains(m_HotItem))
                         this.OnDrawItem(new DrawItemEventArgs(g, this.Font, this.GetItemRectangle(m_HotItem), m_HotItem, DrawItemState.None));
                     m_HotItem = x;
                     if (m_HotItem != -1 && !this.SelectedIndices.Contains(x))
@@ -110,7 +111,7 @@ namespace PNControls
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
-            if (m_HotItem != -1 && !this.SelectedIndices.Contains(m_HotItem))
+            if (m_HotItem != -1 && m_HotItem < this.Items.Count && !this.SelectedIndices.Contains(m_HotItem))
             {
                 using (Graphics g = this.CreateGraphics())
                 {

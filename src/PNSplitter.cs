@@ -58,9 +58,11 @@ namespace PNControls
 
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs pe)
 		{
+			// A client size of zero in either direction leaves nothing to draw, and would make the
+			// Bitmap constructor throw.
+			if (ClientSize.Width == 0 || ClientSize.Height == 0) return;
 			if (m_BackBuffer != null) m_BackBuffer.Dispose();
-			// A new buffer is made each time, so a resize needs no extra handling. A client size
-			// of zero in either direction makes the Bitmap constructor throw.
+			// A new buffer is made each time, so a resize needs no extra handling.
 			m_BackBuffer = new Bitmap(ClientSize.Width, this.ClientRectangle.Height);
 			using (Graphics g = Graphics.FromImage(m_BackBuffer))
 			{

@@ -77,6 +77,20 @@ namespace PNControls.Tests
             send(Focused(root), WM_KEYDOWN, (int)key);
         }
 
+        /// <summary>
+        /// Moves the pointer to the point in the control, as the mouse does.
+        /// </summary>
+        public static void Hover(Control control, Point point)
+        {
+            Cursor.Position = control.PointToScreen(point);
+            send(control, WM_MOUSEMOVE, 0);
+        }
+
+        public static void Leave(Control control)
+        {
+            send(control, WM_MOUSELEAVE, 0);
+        }
+
         public static Control Focused(Control root)
         {
             foreach (Control c in root.Controls)
@@ -90,6 +104,8 @@ namespace PNControls.Tests
 
         private const int WM_KEYDOWN = 0x100;
         private const int WM_CHAR = 0x102;
+        private const int WM_MOUSEMOVE = 0x200;
+        private const int WM_MOUSELEAVE = 0x2A3;
 
         private static void send(Control control, int msg, int wParam)
         {

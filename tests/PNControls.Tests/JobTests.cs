@@ -73,6 +73,11 @@ namespace PNControls.Tests
                 Assert.Equal("192.168.0.", ip.Text);
                 Assert.Equal(new byte[] { 192, 168, 0, 0 }, ip.GetAddressBytes());
 
+                fields[3].Focus();
+                fields[3].Paste("a7b");
+                Host.Type(form, "\u06635");
+                Assert.Equal("192.168.0.75", ip.Text);
+
                 ip.SetAddressBytes(new byte[] { 10, 0, 0, 254 });
                 Assert.Equal(new[] { "10", "0", "0", "254" }, fields.Select(f => f.Text).ToArray());
                 Assert.Equal(new byte[] { 10, 0, 0, 254 }, ip.GetAddressBytes());
@@ -96,6 +101,14 @@ namespace PNControls.Tests
                     Assert.Equal(Color.Green.ToArgb(), bmp.GetPixel(8, 10).ToArgb());
                     Assert.NotEmpty(Host.Columns(bmp, new Rectangle(20, 0, 90, 20), Host.Dark));
                 }
+
+                list.Items.Add("second");
+                list.Items.Add("third");
+                Host.Hover(list, new Point(10, 50));
+                list.Items.RemoveAt(2);
+                Host.Hover(list, new Point(10, 30));
+                list.Items.RemoveAt(1);
+                Host.Leave(list);
             }
         }
 
