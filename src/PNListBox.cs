@@ -217,9 +217,12 @@ namespace PNControls
                     }
                 }
                 // Drawn last so it sits over the fill. It is centred in the row, so ItemHeight 20
-                // with a 16 pixel image gives Top + 2.
+                // with a 16 pixel image gives Top + 2. The faded copy for a disabled row is
+                // released once drawn.
                 if (item != null)
-                    e.Graphics.DrawImage(this.Enabled ? item : PNStaticDrawing.StaticDrawing.ChangeOpacity(item, 0.45f), 1, e.Bounds.Top + (this.ItemHeight - item.Height) / 2, item.Width, item.Height);
+                    using (Image faded = this.Enabled ? null : PNStaticDrawing.StaticDrawing.ChangeOpacity(item, 0.45f))
+                        e.Graphics.DrawImage(faded ?? item, 1, e.Bounds.Top + (this.ItemHeight - item.Height) / 2, item.Width, item.Height);
+                format.Dispose();
             }
         }
 

@@ -255,8 +255,10 @@ namespace PNControls
 
                     Size = newImage.Size;
                     // Pixels in the transparent color are cut out, so the control's shape follows
-                    // the visible marks only.
+                    // the visible marks only. The region it replaces is released.
+                    Region oldRegion = Region;
                     Region = StaticDrawing.RegionFromBitmap(newImage, m_TransparentColor);
+                    if (oldRegion != null) oldRegion.Dispose();
                 }
             }
             else

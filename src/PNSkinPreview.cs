@@ -118,8 +118,9 @@ namespace PNControls
 					// Make background transparent
 					clone.MakeTransparent(m_Skin.SkinMaskColor);
 
-					// Make it black and white...
-					g.DrawImage(Enabled ? clone : PNStaticDrawing.StaticDrawing.MakeGrayscale(clone), new Rectangle(0, 0, Width, Height), 0, 0, clone.Width, clone.Height, GraphicsUnit.Pixel);
+					// Make it black and white... The grey copy is released once drawn.
+					using (Bitmap gray = Enabled ? null : PNStaticDrawing.StaticDrawing.MakeGrayscale(clone))
+						g.DrawImage(gray ?? clone, new Rectangle(0, 0, Width, Height), 0, 0, clone.Width, clone.Height, GraphicsUnit.Pixel);
 
 					// Draw the text
 					if (m_Skin.SkinText != "")

@@ -124,6 +124,7 @@ namespace PNControls
 				this.Width, this.Height / 2);
 			g.DrawLine(System.Drawing.SystemPens.ControlLightLight, textLineX, this.Height / 2 + 1, 
 				this.Width, this.Height / 2 + 1);
+			sf.Dispose();
 		}
 		#endregion
 
