@@ -313,7 +313,7 @@ namespace PNControls
                 rc = new Rectangle(rcBase.X + 2, rcBase.Y + 2, rcButton.X - (rcBase.X + 2), rcBase.Height - 4);
                 if (_Version != OSVersion.OS7)
                 {
-                    g.FillRectangle(SystemBrushes.Highlight, new Rectangle(rcBase.X + 2, rcBase.Y + 2, rcButton.X - (rcBase.X + 2), rcBase.Height - 4));
+                    g.FillRectangle(SystemBrushes.Highlight, rc);
                 }
                 ControlPaint.DrawFocusRectangle(g, rc);
             }
@@ -343,11 +343,11 @@ namespace PNControls
 
         private void drawNormal7(Graphics g, Rectangle rcBase, Rectangle rcButton)
         {
-            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_READONLY, CBRO_NORMAL);
+            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", CP_READONLY, CBRO_NORMAL);
             VisualStyleRenderer renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcBase);
 
-            element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
+            element = VisualStyleElement.CreateElement("COMBOBOX", CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
             renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcButton);
 
@@ -357,11 +357,11 @@ namespace PNControls
 
         private void drawHot7(Graphics g, Rectangle rcBase, Rectangle rcButton)
         {
-            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_READONLY, CBRO_HOT);
+            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", CP_READONLY, CBRO_HOT);
             VisualStyleRenderer renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcBase);
 
-            element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
+            element = VisualStyleElement.CreateElement("COMBOBOX", CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
             renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcButton);
 
@@ -371,11 +371,11 @@ namespace PNControls
 
         private void drawPressed7(Graphics g, Rectangle rcBase, Rectangle rcButton)
         {
-            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_READONLY, CBRO_PRESSED);
+            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", CP_READONLY, CBRO_PRESSED);
             VisualStyleRenderer renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcBase);
 
-            element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
+            element = VisualStyleElement.CreateElement("COMBOBOX", CP_DROPDOWNBUTTONRIGHT, CBXSR_NORMAL);
             renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcButton);
 
@@ -385,11 +385,11 @@ namespace PNControls
 
         private void drawDisabled7(Graphics g, Rectangle rcBase, Rectangle rcButton)
         {
-            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_READONLY, CBRO_DISABLED);
+            VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", CP_READONLY, CBRO_DISABLED);
             VisualStyleRenderer renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcBase);
 
-            element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_DROPDOWNBUTTONRIGHT, CBRO_DISABLED);
+            element = VisualStyleElement.CreateElement("COMBOBOX", CP_DROPDOWNBUTTONRIGHT, CBRO_DISABLED);
             renderer = new VisualStyleRenderer(element);
             renderer.DrawBackground(g, rcButton);
 
@@ -571,7 +571,7 @@ namespace PNControls
             if (VisualStyleRenderer.IsSupported)
             {
                 // Check XP themes
-                VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", (int)CP_READONLY, CBRO_NORMAL);
+                VisualStyleElement element = VisualStyleElement.CreateElement("COMBOBOX", CP_READONLY, CBRO_NORMAL);
 
                 // A theme that defines the read-only COMBOBOX part is treated as OS7. A theme that
                 // supports visual styles without it falls back to the OSXP look.
