@@ -1,4 +1,3 @@
-using PNStaticDrawing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -102,8 +101,7 @@ namespace PNControls
             {
                 // Blank fields stay empty between the dots, so fields "192", "", "0", "1" give
                 // "192..0.1".
-                string text = fld0.Text.Trim() + dot0.Text + fld1.Text.Trim() + dot1.Text + fld2.Text.Trim() + dot2.Text + fld3.Text.Trim();
-                return text;
+                return fld0.Text.Trim() + dot0.Text + fld1.Text.Trim() + dot1.Text + fld2.Text.Trim() + dot2.Text + fld3.Text.Trim();
             }
         }
 
@@ -131,14 +129,13 @@ namespace PNControls
         {
             // A blank field reads as 0. The 255 cap in fld_TextChanged keeps typed values within
             // byte range.
-            byte[] bytes = new byte[]
+            return new byte[]
                                {
                                    fld0.Text.Trim().Length > 0 ? byte.Parse(fld0.Text.Trim()) : (byte)0,
                                    fld1.Text.Trim().Length > 0 ? byte.Parse(fld1.Text.Trim()) : (byte)0,
                                    fld2.Text.Trim().Length > 0 ? byte.Parse(fld2.Text.Trim()) : (byte)0,
                                    fld3.Text.Trim().Length > 0 ? byte.Parse(fld3.Text.Trim()) : (byte)0
                                };
-            return bytes;
         }
         #endregion public methods
 
@@ -207,7 +204,7 @@ namespace PNControls
         /// <summary>
         /// On text change within the field perform autotabbing.
         /// </summary>
-        /// <param name="sender">Object fidring event.</param>
+        /// <param name="sender">Object raising event.</param>
         /// <param name="e">EventArgs.</param>
         private void fld_TextChanged(object sender, EventArgs e)
         {
@@ -226,8 +223,8 @@ namespace PNControls
                 // Setting Text here re-enters this handler with "255". That nested call raises
                 // FieldChanged and autotabs, and this call then does both again for the same
                 // value.
-                if (int.Parse(t.Text.Trim()) > 255)
-                    t.Text = ((byte)255).ToString(_ci);
+                if (int.Parse(t.Text.Trim()) > byte.MaxValue)
+                    t.Text = byte.MaxValue.ToString(_ci);
 
                 // MaxLength is 3 for every field, so focus advances only after the third digit.
                 // "7" or "25" stays put.
