@@ -57,7 +57,7 @@ namespace PNControls
             {
                 // Returns -1 and adds nothing when no ImageList is set. An index outside the
                 // ImageList throws.
-                return  this.Items.Add(new PNLBItem(text, this.m_ImageList.Images[index]));
+                return this.Items.Add(new PNLBItem(text, this.m_ImageList.Images[index]));
             }
         	else
         	{
@@ -74,15 +74,14 @@ namespace PNControls
             {
                 // The assigned value is discarded, so every item always goes through OnDrawItem at
                 // a fixed ItemHeight.
-                value = DrawMode.OwnerDrawFixed;
-                base.DrawMode = value;
+                base.DrawMode = DrawMode.OwnerDrawFixed;
             }
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
             // Hover tracking pauses while any mouse button is down.
-            if ((e.Button != MouseButtons.None))
+            if (e.Button != MouseButtons.None)
                 return;
             if (this.Items.Count == 0)
             {
@@ -91,18 +90,18 @@ namespace PNControls
             }
             // IndexFromPoint returns -1 (ListBox.NoMatches) when the cursor is below the last
             // item.
-            int x = this.IndexFromPoint(this.PointToClient(Cursor.Position));
+            int index = this.IndexFromPoint(this.PointToClient(Cursor.Position));
             // Draws outside Paint, repainting only the old and new hot rows. Selected rows are
             // skipped so their selection look is kept.
             using (Graphics g = this.CreateGraphics())
             {
-                if (m_HotItem != x)
+                if (m_HotItem != index)
                 {
                     // Rows removed since the last move can leave the old hot index past the end.
                     if (m_HotItem != -1 && m_HotItem < this.Items.Count && !this.SelectedIndices.Contains(m_HotItem))
                         this.OnDrawItem(new DrawItemEventArgs(g, this.Font, this.GetItemRectangle(m_HotItem), m_HotItem, DrawItemState.None));
-                    m_HotItem = x;
-                    if (m_HotItem != -1 && !this.SelectedIndices.Contains(x))
+                    m_HotItem = index;
+                    if (m_HotItem != -1 && !this.SelectedIndices.Contains(index))
                         this.OnDrawItem(new DrawItemEventArgs(g, this.Font, this.GetItemRectangle(m_HotItem), m_HotItem, DrawItemState.HotLight));
                 }
 
@@ -122,9 +121,9 @@ namespace PNControls
         }
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
-        	string str;
+        	string text;
         	RectangleF rectF;
-			Rectangle rect1;
+			Rectangle gradientRect;
             // Default background first. The branches below paint over it for selected, hot and
             // normal rows.
             e.DrawBackground();
@@ -138,29 +137,29 @@ namespace PNControls
                 rectF = new RectangleF(e.Bounds.Left, e.Bounds.Top + 1, e.Bounds.Width, e.Bounds.Height - 2);
                 // One pixel wide and as tall as the row. The vertical gradient starts at the row's
                 // top and repeats across the full width.
-                rect1 = new Rectangle(e.Bounds.Left, e.Bounds.Top, 1, e.Bounds.Height);
+                gradientRect = new Rectangle(e.Bounds.Left, e.Bounds.Top, 1, e.Bounds.Height);
                 // One pixel smaller because DrawRectangle covers width + 1 and height + 1 pixels.
                 // This keeps the dotted border inside the row.
-                Rectangle r = new Rectangle(e.Bounds.Left, e.Bounds.Top, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                Rectangle focusRect = new Rectangle(e.Bounds.Left, e.Bounds.Top, e.Bounds.Width - 1, e.Bounds.Height - 1);
                 
-                Image item = null;
+                Image image = null;
                 
-                PNLBItem _item = this.Items[e.Index] as PNLBItem;
-                if (_item != null)
+                PNLBItem item = this.Items[e.Index] as PNLBItem;
+                if (item != null)
                 {
-                    str = _item.Text;
-                    item = _item.Image;
-                    if (item != null)
+                    text = item.Text;
+                    image = item.Image;
+                    if (image != null)
                     {
                         // Text starts after the image plus a 4 pixel gap, so a 16 pixel image
                         // pushes it to Left + 20.
-                        rectF.X += (item.Width + 4);
-                        rectF.Width -= item.Width + 4;
+                        rectF.X += (image.Width + 4);
+                        rectF.Width -= image.Width + 4;
                     }
                 }
                 else
                 {
-                    str = this.Items[e.Index].ToString();
+                    text = this.Items[e.Index].ToString();
                 }
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
@@ -170,25 +169,25 @@ namespace PNControls
                         {
                             // The two end colours are overridden by the InterpolationColors blend
                             // assigned next.
-                            using (LinearGradientBrush b = new LinearGradientBrush(rect1, SystemColors.Highlight, SystemColors.Highlight, LinearGradientMode.Vertical))
+                            using (LinearGradientBrush b = new LinearGradientBrush(gradientRect, SystemColors.Highlight, SystemColors.Highlight, LinearGradientMode.Vertical))
                             {
                                 b.InterpolationColors = PNStaticDrawing.StaticDrawing.Instance.SelectedBlend;
                                 e.Graphics.FillRectangle(b, e.Bounds);
                             }
                             using (Pen p = new Pen(PNStaticDrawing.StaticDrawing.Instance.ColorFocusSelected) { DashStyle = DashStyle.Dot })
-                                e.Graphics.DrawRectangle(p, r);
+                                e.Graphics.DrawRectangle(p, focusRect);
                         }
                         else
                         {
-                            using (LinearGradientBrush b = new LinearGradientBrush(rect1, SystemColors.Highlight, SystemColors.Highlight, LinearGradientMode.Vertical))
+                            using (LinearGradientBrush b = new LinearGradientBrush(gradientRect, SystemColors.Highlight, SystemColors.Highlight, LinearGradientMode.Vertical))
                             {
                                 b.InterpolationColors = PNStaticDrawing.StaticDrawing.Instance.GrayedBlend;
                                 e.Graphics.FillRectangle(b, e.Bounds);
                             }
                             using (Pen p = new Pen(PNStaticDrawing.StaticDrawing.Instance.ColorFocusGrayed) { DashStyle = DashStyle.Dot })
-                                e.Graphics.DrawRectangle(p, r);
+                                e.Graphics.DrawRectangle(p, focusRect);
                         }
-                        e.Graphics.DrawString(str, this.Font, brush, rectF, format);
+                        e.Graphics.DrawString(text, this.Font, brush, rectF, format);
                     }
                 }
                 else
@@ -202,26 +201,26 @@ namespace PNControls
                             // HotLight comes from the redraws that OnMouseMove triggers.
                             if ((e.State & DrawItemState.HotLight) == DrawItemState.HotLight && e.Index != this.SelectedIndex)
                             {
-                                using(LinearGradientBrush b = new LinearGradientBrush(rect1, SystemColors.Window, SystemColors.Window, LinearGradientMode.Vertical))
+                                using(LinearGradientBrush b = new LinearGradientBrush(gradientRect, SystemColors.Window, SystemColors.Window, LinearGradientMode.Vertical))
                                 {
                                     b.InterpolationColors = PNStaticDrawing.StaticDrawing.Instance.HighlightedBlend;
                                     e.Graphics.FillRectangle(b, e.Bounds);
                                 }
                                 using (Pen p = new Pen(PNStaticDrawing.StaticDrawing.Instance.ColorFocusHighlighted) { DashStyle = DashStyle.Dot })
-                                    e.Graphics.DrawRectangle(p, r);
+                                    e.Graphics.DrawRectangle(p, focusRect);
                             }
                             else if (e.Index != this.SelectedIndex)
                                 e.Graphics.FillRectangle(SystemBrushes.Window, e.Bounds);
                         }
-                        e.Graphics.DrawString(str, this.Font, brush, rectF, format);
+                        e.Graphics.DrawString(text, this.Font, brush, rectF, format);
                     }
                 }
                 // Drawn last so it sits over the fill. It is centred in the row, so ItemHeight 20
                 // with a 16 pixel image gives Top + 2. The faded copy for a disabled row is
                 // released once drawn.
-                if (item != null)
-                    using (Image faded = this.Enabled ? null : PNStaticDrawing.StaticDrawing.ChangeOpacity(item, 0.45f))
-                        e.Graphics.DrawImage(faded ?? item, 1, e.Bounds.Top + (this.ItemHeight - item.Height) / 2, item.Width, item.Height);
+                if (image != null)
+                    using (Image faded = this.Enabled ? null : PNStaticDrawing.StaticDrawing.ChangeOpacity(image, 0.45f))
+                        e.Graphics.DrawImage(faded ?? image, 1, e.Bounds.Top + (this.ItemHeight - image.Height) / 2, image.Width, image.Height);
                 format.Dispose();
             }
         }
