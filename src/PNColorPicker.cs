@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using PNStaticDrawing;
-using PNControls;
 
 namespace PNControls
 {
@@ -85,12 +83,12 @@ namespace PNControls
             // Location is in the parent's coordinates, so the parent converts it to screen space;
             // this needs a parent. Adding Height and Width passes the control's bottom-right
             // corner to the chooser.
-            Point P = Parent.PointToScreen(Location);
-            P.Y += Height;
-            P.X += Width;
-            ColorChooser ColorChooser = new ColorChooser(P, m_Color);
-            ColorChooser.GColorChoosen += new ColorChangedEventHandler(ColorChooser_GColorChoosen);
-            ColorChooser.Show(this);
+            Point corner = Parent.PointToScreen(Location);
+            corner.Y += Height;
+            corner.X += Width;
+            ColorChooser chooser = new ColorChooser(corner, m_Color);
+            chooser.GColorChoosen += new ColorChangedEventHandler(ColorChooser_GColorChoosen);
+            chooser.Show(this);
         }
 
         /// <summary>
