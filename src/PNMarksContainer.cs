@@ -38,7 +38,7 @@ namespace PNControls
 
         #endregion
 
-        #region Contructors
+        #region Constructors
 
         public PNMarksContainer()
         {
@@ -93,9 +93,9 @@ namespace PNControls
         protected override void OnLoad(EventArgs e)
         {
             // m_Buttons is only filled here, so lookups before Load find nothing and do nothing.
-            foreach (Control button in Controls)
+            foreach (Control control in Controls)
             {
-                var pnButton = button as PNToolStripButton;
+                var pnButton = control as PNToolStripButton;
                 if (pnButton != null)
                     m_Buttons.Add(pnButton);
             }
